@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class coin : MonoBehaviour
+{
+    public GameObject SE_coinObj;
+	// Use this for initialization
+	public virtual void  Start (){
+	    float ran;
+	    ran = Random.Range(0.0f, 1.0f);
+	    Quaternion temp2;
+	    temp2 = transform.localRotation;
+	    temp2.y = ran;
+	    transform.localRotation = temp2;
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+	    transform.Rotate(0, 150*Time.deltaTime, 0);
+	}
+	
+	public virtual void  OnTriggerStay ( Collider other  ){
+	    if(other.transform.tag == "Player"){
+	        Instantiate(SE_coinObj, transform.position, transform.rotation);
+	        Destroy(gameObject);
+	    }
+	}
+	
+}
