@@ -86,13 +86,15 @@ public abstract class Game : IDisposable
         Engine.Step();
     }
 
-    // The car stays on the oldest piece and reaches its out zone: the piece goes and a new one is built.
+    // The car reaches the out zone of the oldest piece: the piece goes, a new one is built,
+    // and the car is on the next piece.
     protected static void PassPiece()
     {
         GameObject piece = Pieces[0];
         Touch(piece);
         Touch(piece.transform.FindChild("out").gameObject);
         Engine.Step();
+        Touch(Pieces[0]);
     }
 
     // The race after "Get Away", with the car on the first road piece.
