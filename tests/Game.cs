@@ -108,7 +108,19 @@ public abstract class Game : IDisposable
     protected static void Drive(float kmh)
     {
         Engine.keys.Add("z");
-        while (Speed < kmh) Engine.Step();
+        Until(() => Speed >= kmh);
         Engine.keys.Remove("z");
+    }
+
+    // Runs frames until done, for 100 s at the most.
+    protected static void Until(Func<bool> done)
+    {
+        for (int i = 0; !done(); i++, Engine.Step()) Assert.True(i < 5000, "it never came");
+    }
+
+    // Passes pieces until the road holds what is wanted.
+    protected static void PassUntil(Func<bool> done)
+    {
+        for (int i = 0; !done(); i++, PassPiece()) Assert.True(i < 200, "it never came");
     }
 }

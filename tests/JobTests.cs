@@ -205,6 +205,8 @@ public class JobTests : Game
         Run("touch Load01(Clone)");
         Assert.Same(first, Named("GameController").GetComponent<GameController>().NowLoadObj);
         Assert.NotNull(first.transform.FindChild("DamyBackRoad(Clone)/WrongWay"));
+        Engine.Step();
+        Assert.Equal(1, Count("DamyBackRoad(Clone)"));
         Run("leave Load01(Clone)");
         Engine.Step();
         Assert.DoesNotContain(first, Pieces);
@@ -231,7 +233,7 @@ public class JobTests : Game
     public void CoinIsPickedUp()
     {
         Race();
-        while (Named("Coin") == null) PassPiece();
+        PassUntil(() => Named("Coin") != null);
         GameObject coin = Named("Coin");
         Touch(coin);
         Assert.Equal(1, Count("SE_coin(Clone)"));
@@ -341,7 +343,7 @@ public class JobTests : Game
         }
         Assert.True(red && blue);
         Engine.keys.Add("z");
-        while (Distance < 1000) Engine.Step();
+        Until(() => Distance >= 1000);
         Engine.Step();
         Assert.True(Shows("1000m"));
         Assert.Equal(1, Count("SE_1000m(Clone)"));
@@ -353,12 +355,23 @@ public class JobTests : Game
         Race();
         Drive(126);
         Engine.keys.Add("x");
-        while (Named("SE_siren").audio.isPlaying) Engine.Step();
+        Until(() => !Named("SE_siren").audio.isPlaying);
         Assert.True(Named("SE_siren2").audio.isPlaying);
         Wait(0.1f);
         Assert.Equal(1, Count("poliCarSet(Clone)"));
         Assert.True(Named("SabCamera").camera.enabled);
+        Quaternion camera = Named("SabCameraObj").transform.rotation;
         Wait(5.5f);
+        Assert.NotEqual(camera, Named("SabCameraObj").transform.rotation);
+        Transform poliCar = Named("poliCar1").transform;
+        Assert.Equal(4, poliCar.localPosition.z, 0.5);
+        bool red = false, blue = false;
+        for (int i = 0; i < 50; i++, Engine.Step())
+        {
+            red |= poliCar.FindChild("lightRed").renderer.enabled;
+            blue |= poliCar.FindChild("lightBlue").renderer.enabled;
+        }
+        Assert.True(red && blue);
         int distance = int.Parse(Drawn("=== Distance: ").text.Split(' ')[2]);
         Assert.True(distance > 20);
         Assert.True(Shows("GAME OVER"));

@@ -13,10 +13,10 @@ public class RuleTests : Game
     {
         Prefs("Best1 Best2 Best3 Best4 Best5 coinNum", 5000, 4000, 3000, 20, 10, 7);
         Race();
-        while (Named("Coin") == null) PassPiece();
+        PassUntil(() => Named("Coin") != null);
         Touch(Named("Coin"));
         Drive(60);
-        while (!Shows("--- Get Total Coin: ")) Engine.Step();
+        Until(() => Shows("--- Get Total Coin: "));
         int distance = int.Parse(Drawn("=== Distance: ").text.Split(' ')[2]);
         Assert.InRange(distance, 21, 2999);
         Assert.Equal(new[] { 5000, 4000, 3000, distance, 20 }, "Best1 Best2 Best3 Best4 Best5".Split(' ').Select(Pref));
@@ -38,7 +38,7 @@ public class RuleTests : Game
         Wait(0.5f);
         Assert.Equal(125, Police());
         string[] curves = { "Load02(Clone)", "Load02x(Clone)", "Load03(Clone)", "Load03x(Clone)" };
-        for (; !Pieces.Any(p => curves.Contains(p.name)); Engine.Step()) Named("RoadController").GetComponent<RoadController>().LoadON = 1;
+        PassUntil(() => Pieces.Any(p => curves.Contains(p.name)));
         Touch(Pieces.First(p => curves.Contains(p.name)));
         Assert.Equal(75, Police());
         Wait(30);
@@ -134,7 +134,7 @@ public class RuleTests : Game
     }
 
     [Fact]
-    public void RoadRulesForCurvesLateKindsSceneryCoinsAndSigns()
+    public void RoadRulesForCurvesLateKindsSceneryCoinsSignsAndRocks()
     {
         Load("Main");
         RoadController road = Named("RoadController").GetComponent<RoadController>();
@@ -148,7 +148,7 @@ public class RuleTests : Game
         Assert.Contains(kinds.Skip(36), k => k == "Load06" || k == "Load07");
 
         HashSet<string> signs = new HashSet<string>();
-        HashSet<float> coinX = new HashSet<float>();
+        HashSet<float> coinX = new HashSet<float>(), rockX = new HashSet<float>();
         for (int i = 0; i < pieces.Length; i++)
         {
             Transform piece = pieces[i].transform, kanban = Child(piece, "objects").FindChild("kanban");
@@ -160,12 +160,14 @@ public class RuleTests : Game
                 Assert.Equal(scenery == "gake" ? 1 : 4, kanban.localPosition.y);
             }
             signs.Add(kanban.renderer.material.name);
+            rockX.Add(Child(piece, "objects").FindChild("rock").localPosition.x);
             int coins = Array.IndexOf(new[] { "Load01", "Load06", "Load07" }, kinds[i]);
             Transform coinSet = Child(piece, "coins");
             Assert.Equal(i < 5 || coins < 0 ? null : "coins" + (coins + 1) + "(Clone)", coinSet?.name);
             if (coinSet != null) coinX.Add(coinSet.localPosition.x);
         }
-        Assert.True(signs.Count > 1 && coinX.Count > 1);
+        Assert.True(signs.Count > 1 && coinX.Count > 1 && rockX.Count > 1);
+        Assert.All(rockX, x => Assert.InRange(x, -9, -3));
     }
 
     static Transform Child(Transform piece, string start) => Enumerable.Range(0, piece.childCount).Select(piece.GetChild).FirstOrDefault(c => c.name.StartsWith(start));
