@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frame = 0.02f;
+        const float frame = 0.02f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroys = new List<Object>();
         internal static int lastId;

@@ -116,10 +116,8 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public Renderer renderer => gameObject.renderer;
         public AudioSource audio => gameObject.audio;
-        public Camera camera => gameObject.camera;
         public Collider collider => gameObject.collider;
         public Rigidbody rigidbody => gameObject.rigidbody;
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
@@ -225,7 +223,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity;
-        public Vector3 velocity;
+        internal Vector3 velocity;
         public void AddForce(Vector3 force, ForceMode mode) => velocity = velocity + force;
         public void AddTorque(Vector3 torque, ForceMode mode) { }
     }

@@ -9,7 +9,7 @@ namespace UnityScript.Lang
         readonly List<object> items = new List<object>();
         public void push(params object[] values) => items.AddRange(values);
         public void Sort() => items.Sort(Comparer<object>.Default);
-        public object this[int index] { get => items[index]; set => items[index] = value; }
+        public object this[int index] => items[index];
     }
 }
 
