@@ -279,10 +279,12 @@ public class JobTests : Game
         Assert.Contains(obstacle, Engine.sceneObjects);
         Wait(1.1f);
         Assert.DoesNotContain(obstacle, Engine.sceneObjects);
-        Engine.keys.Clear();
+        Until(() => Speed > 90);
         AudioSource splash = Program.Find("water").audio;
         Run("touch water");
         Assert.True(splash.isPlaying);
+        Wait(0.5f);
+        Assert.True(Speed < 80);
         Run("leave water");
         Assert.False(splash.isPlaying);
     }
