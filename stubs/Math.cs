@@ -21,7 +21,7 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
@@ -39,13 +39,13 @@ namespace UnityEngine
 
         static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
-        public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
+        internal static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         internal Quaternion normalized
         {
             get
             {
-                float n = Mathf.Sqrt(x * x + y * y + z * z + w * w);
+                float n = (float)System.Math.Sqrt(x * x + y * y + z * z + w * w);
                 return n == 0 ? identity : new Quaternion(x / n, y / n, z / n, w / n);
             }
         }
@@ -77,15 +77,14 @@ namespace UnityEngine
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-        public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
+        internal bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
         public override string ToString() => string.Format("[{0:0},{1:0} {2:0}x{3:0}]", x, y, width, height);
     }
 
     public static class Mathf
     {
-        public const float Deg2Rad = (float)(System.Math.PI / 180);
+        internal const float Deg2Rad = (float)(System.Math.PI / 180);
         public static float Sin(float f) => (float)System.Math.Sin(f);
-        public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * System.Math.Clamp(t, 0, 1);
         public static float MoveTowards(float current, float target, float maxDelta) =>
             System.Math.Abs(target - current) <= maxDelta ? target : current + System.Math.Sign(target - current) * maxDelta;
