@@ -85,6 +85,8 @@ namespace UnityEngine
     {
         internal const float Deg2Rad = (float)(System.Math.PI / 180);
         public static float Sin(float f) => (float)System.Math.Sin(f);
+        public static float Sign(float f) => f >= 0 ? 1 : -1;
+        public static int Max(int a, int b) => System.Math.Max(a, b);
         public static float Lerp(float a, float b, float t) => a + (b - a) * System.Math.Clamp(t, 0, 1);
         public static float MoveTowards(float current, float target, float maxDelta) =>
             System.Math.Abs(target - current) <= maxDelta ? target : current + System.Math.Sign(target - current) * maxDelta;

@@ -166,6 +166,12 @@ public class JobTests : Game
         Engine.keys.Add("x");
         Wait(4);
         Assert.True(Speed < 0);
+        // In reverse, left swings the nose right.
+        float back = Yaw;
+        Engine.keys.Add("left");
+        Wait(0.5f);
+        Assert.True(Yaw > back + 5);
+        Engine.keys.Remove("left");
         Transform body = Car.transform.FindChild("carBody");
         GameObject flame = body.FindChild("boostL").gameObject;
         bool shook = false, flamed = false;
@@ -387,8 +393,11 @@ public class JobTests : Game
         Click("RETRY");
         Wait(0.52f);
         Assert.True(Named("SE_siren").audio.isPlaying);
+        // Caught while reversing from the start: the distance is below zero, and no coins are taken.
         Race();
         Wait(20);
+        Assert.True(Shows("Bonus Coin: 0 coin"));
+        Assert.Equal(distance / 20, Pref("coinNum"));
         Click("BACK");
         Wait(0.52f);
         Assert.NotNull(Named("MenuController"));

@@ -152,13 +152,11 @@ public class RuleTests : Game
         for (int i = 0; i < pieces.Length; i++)
         {
             Transform piece = pieces[i].transform, kanban = Child(piece, "objects").FindChild("kanban");
-            string scenery = i < 20 ? "gake" : "bill";
-            if (i < 35)
-            {
-                Assert.NotNull(Child(piece, scenery));
-                Assert.Equal("ground_" + scenery, piece.FindChild("jimen").renderer.material.name);
-                Assert.Equal(scenery == "gake" ? 1 : 4, kanban.localPosition.y);
-            }
+            // Five pieces at the start, then 15 of cliffs and 15 of buildings in turn.
+            string scenery = i < 5 || (i - 5) % 30 < 15 ? "gake" : "bill";
+            Assert.NotNull(Child(piece, scenery));
+            Assert.Equal("ground_" + scenery, piece.FindChild("jimen").renderer.material.name);
+            Assert.Equal(scenery == "gake" ? 1 : 4, kanban.localPosition.y);
             signs.Add(kanban.renderer.material.name);
             rockX.Add(Child(piece, "objects").FindChild("rock").localPosition.x);
             int coins = Array.IndexOf(new[] { "Load01", "Load06", "Load07" }, kinds[i]);

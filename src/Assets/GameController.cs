@@ -346,7 +346,7 @@ public class GameController : MonoBehaviour
 			NowLoadObj.transform.FindChild("DamyBackRoad(Clone)/WrongWay").renderer.enabled = false;
 			SE_sirenObj.audio.Stop();
 			SE_siren2Obj.audio.Play();
-			bonusCoin = totalKyori / 20;
+			bonusCoin = Mathf.Max(totalKyori, 0) / 20;
 			totalGetCoin = totalCoin + bonusCoin;
 			hyoujiCoin30 = totalGetCoin / 30;
 			DataCheck();

@@ -259,7 +259,7 @@ public class RoadController : MonoBehaviour
 	        LoadCount++;
 	        startLoadCount++;
 	    }
-        if(LoadCount>30){
+        if(LoadCount>=30){
             LoadCount = 0;
         }
         if(LoadCount<15){

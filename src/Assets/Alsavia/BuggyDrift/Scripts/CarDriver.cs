@@ -46,7 +46,7 @@ public class CarDriver : MonoBehaviour
 		}
 		if (this.speed != 0)
 		{
-			base.transform.Rotate(0, this.hP_obj.transform.position.x * 60f * Time.deltaTime, 0);
+			base.transform.Rotate(0, this.hP_obj.transform.position.x * 60f * Time.deltaTime * Mathf.Sign(this.speed), 0);
 		}
 		base.transform.position = base.transform.position + base.transform.forward * (this.speed * Time.deltaTime);
 		float num = this.speed;
