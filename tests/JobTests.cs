@@ -393,7 +393,7 @@ public class JobTests : Game
         Click("RETRY");
         Wait(0.52f);
         Assert.True(Named("SE_siren").audio.isPlaying);
-        // Caught while reversing from the start: the distance is below zero, and no coins are taken.
+        // x is still held: caught while reversing from the start, below zero, and no coins are taken.
         Race();
         Wait(20);
         Assert.True(Shows("Bonus Coin: 0 coin"));
