@@ -19,8 +19,8 @@ public class CarPulasController : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.carLevel = System.Convert.ToInt32(PlayerPrefs.GetInt("BuggyDrift_carLevel"));
-		if ((int)this.carLevel < 2)
+		this.carLevel = PlayerPrefs.GetInt("BuggyDrift_carLevel");
+		if (this.carLevel < 2)
 		{
 			Destroy(this.carPulas01);
 			Destroy(this.carPulas02);
@@ -28,21 +28,21 @@ public class CarPulasController : MonoBehaviour
 		}
 		else
 		{
-			if (2 <= (int)this.carLevel && (int)this.carLevel < 4)
+			if (2 <= this.carLevel && this.carLevel < 4)
 			{
 				Destroy(this.carPulas02);
 				Destroy(this.carPulas03);
 			}
 			else
 			{
-				if (4 <= (int)this.carLevel && (int)this.carLevel < 7)
+				if (4 <= this.carLevel && this.carLevel < 7)
 				{
 					Destroy(this.carPulas01);
 					Destroy(this.carPulas03);
 				}
 				else
 				{
-					if (7 <= (int)this.carLevel)
+					if (7 <= this.carLevel)
 					{
 						Destroy(this.carPulas01);
 						Destroy(this.carPulas02);
@@ -50,67 +50,67 @@ public class CarPulasController : MonoBehaviour
 				}
 			}
 		}
-		if ((int)this.carLevel == 0)
+		if (this.carLevel == 0)
 		{
 			this.carMaterial.mainTexture = this.carTexture[0];
 		}
 		else
 		{
-			if ((int)this.carLevel == 1)
+			if (this.carLevel == 1)
 			{
 				this.carMaterial.mainTexture = this.carTexture[1];
 			}
 			else
 			{
-				if ((int)this.carLevel == 2)
+				if (this.carLevel == 2)
 				{
 					this.carMaterial.mainTexture = this.carTexture[1];
 				}
 				else
 				{
-					if ((int)this.carLevel == 3)
+					if (this.carLevel == 3)
 					{
 						this.carMaterial.mainTexture = this.carTexture[2];
 					}
 					else
 					{
-						if ((int)this.carLevel == 4)
+						if (this.carLevel == 4)
 						{
 							this.carMaterial.mainTexture = this.carTexture[2];
 						}
 						else
 						{
-							if ((int)this.carLevel == 5)
+							if (this.carLevel == 5)
 							{
 								this.carMaterial.mainTexture = this.carTexture[3];
 							}
 							else
 							{
-								if ((int)this.carLevel == 6)
+								if (this.carLevel == 6)
 								{
 									this.carMaterial.mainTexture = this.carTexture[4];
 								}
 								else
 								{
-									if ((int)this.carLevel == 7)
+									if (this.carLevel == 7)
 									{
 										this.carMaterial.mainTexture = this.carTexture[4];
 									}
 									else
 									{
-										if ((int)this.carLevel == 8)
+										if (this.carLevel == 8)
 										{
 											this.carMaterial.mainTexture = this.carTexture[5];
 										}
 										else
 										{
-											if ((int)this.carLevel == 9)
+											if (this.carLevel == 9)
 											{
 												this.carMaterial.mainTexture = this.carTexture[6];
 											}
 											else
 											{
-												if ((int)this.carLevel == 10)
+												if (this.carLevel == 10)
 												{
 													this.carMaterial.mainTexture = this.carTexture[7];
 												}
