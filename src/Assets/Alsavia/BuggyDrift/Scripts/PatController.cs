@@ -35,32 +35,32 @@ public class PatController : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.sw = System.Convert.ToInt32(Screen.width);
-		this.sh = System.Convert.ToInt32(Screen.height);
+		this.sw = Screen.width;
+		this.sh = Screen.height;
 	}
 
 	public virtual void FixedUpdate()
 	{
 		this.TouchPosition();
-		if ((int)this.Lp == 1 && !(this.h <= -1))
+		if (this.Lp == 1 && !(this.h <= -1))
 		{
 			this.h -= 0.07f;
 		}
 		else
 		{
-			if ((int)this.Lp == 1 && !(this.h > -1))
+			if (this.Lp == 1 && !(this.h > -1))
 			{
 				this.h = -1f;
 			}
 			else
 			{
-				if ((int)this.Rp == 1 && !(this.h >= 1))
+				if (this.Rp == 1 && !(this.h >= 1))
 				{
 					this.h += 0.07f;
 				}
 				else
 				{
-					if ((int)this.Rp == 1 && !(this.h < 1))
+					if (this.Rp == 1 && !(this.h < 1))
 					{
 						this.h = 1f;
 					}
@@ -71,41 +71,36 @@ public class PatController : MonoBehaviour
 				}
 			}
 		}
-		float num = (float) this.h;
-		Vector3 vector = this.hP_obj.transform.position;
-		vector.x = float.Parse(num.ToString());
-		this.hP_obj.transform.position = vector;
-		if ((int)this.Sp == 1)
+		Vector3 hP = this.hP_obj.transform.position;
+		hP.x = this.h;
+		this.hP_obj.transform.position = hP;
+		if (this.Sp == 1)
 		{
-			float num2 = 1f;
-			Vector3 vector2 = this.vP_obj.transform.position;
-			vector2.x = float.Parse(num2.ToString());
-			this.vP_obj.transform.position = vector2;
+			Vector3 vP = this.vP_obj.transform.position;
+			vP.x = 1f;
+			this.vP_obj.transform.position = vP;
 		}
 		else
 		{
-			if ((int)this.Bp == 1)
+			if (this.Bp == 1)
 			{
-				float num3 = -1f;
-				Vector3 vector3 = this.vP_obj.transform.position;
-				vector3.x = float.Parse(num3.ToString());
-				this.vP_obj.transform.position = vector3;
+				Vector3 vP = this.vP_obj.transform.position;
+				vP.x = -1f;
+				this.vP_obj.transform.position = vP;
 			}
 			else
 			{
-				float num4 = 0;
-				Vector3 vector4 = this.vP_obj.transform.position;
-				vector4.x = float.Parse(num4.ToString());
-				this.vP_obj.transform.position = vector4;
+				Vector3 vP = this.vP_obj.transform.position;
+				vP.x = 0;
+				this.vP_obj.transform.position = vP;
 			}
 		}
-		if ((int)this.objectBombON == 1)
+		if (this.objectBombON == 1)
 		{
 			this.breakTimer += Time.deltaTime;
-			float num5 = -1f;
-			Vector3 vector5 = this.vP_obj.transform.position;
-			vector5.x = float.Parse(num5.ToString());
-			this.vP_obj.transform.position = vector5;
+			Vector3 vP = this.vP_obj.transform.position;
+			vP.x = -1f;
+			this.vP_obj.transform.position = vP;
 			if (!(this.breakTimer <= 1.5f))
 			{
 				this.objectBombON = 0;
@@ -122,21 +117,21 @@ public class PatController : MonoBehaviour
 			this.Rp = 0;
 			this.Sp = 0;
 			this.Bp = 0;
-			for (int i = 0; (float) i < Input.touchCount; i++)
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				if ((float) Input.touchCount > 0 && !(Input.GetTouch(i).position.x >= (float) (this.sw / 6)) && !(Input.GetTouch(i).position.y >= (float) (this.sh / 4)))
+				if (Input.touchCount > 0 && !(Input.GetTouch(i).position.x >= this.sw / 6) && !(Input.GetTouch(i).position.y >= this.sh / 4))
 				{
 					this.Lp = 1;
 				}
-				if ((float) Input.touchCount > 0 && !(Input.GetTouch(i).position.x <= (float) (this.sw / 6)) && !(Input.GetTouch(i).position.x >= (float) (this.sw * 2 / 6)) && !(Input.GetTouch(i).position.y >= (float) (this.sh / 4)))
+				if (Input.touchCount > 0 && !(Input.GetTouch(i).position.x <= this.sw / 6) && !(Input.GetTouch(i).position.x >= this.sw * 2 / 6) && !(Input.GetTouch(i).position.y >= this.sh / 4))
 				{
 					this.Rp = 1;
 				}
-				if ((float) Input.touchCount > 0 && !(Input.GetTouch(i).position.x <= (float) (this.sw * 5 / 6)) && !(Input.GetTouch(i).position.y >= (float) (this.sh / 4)))
+				if (Input.touchCount > 0 && !(Input.GetTouch(i).position.x <= this.sw * 5 / 6) && !(Input.GetTouch(i).position.y >= this.sh / 4))
 				{
 					this.Sp = 1;
 				}
-				if ((float) Input.touchCount > 0 && !(Input.GetTouch(i).position.x <= (float) (this.sw * 4 / 6)) && !(Input.GetTouch(i).position.x >= (float) (this.sw * 5 / 6)) && !(Input.GetTouch(i).position.y >= (float) (this.sh / 4)))
+				if (Input.touchCount > 0 && !(Input.GetTouch(i).position.x <= this.sw * 4 / 6) && !(Input.GetTouch(i).position.x >= this.sw * 5 / 6) && !(Input.GetTouch(i).position.y >= this.sh / 4))
 				{
 					this.Bp = 1;
 				}
