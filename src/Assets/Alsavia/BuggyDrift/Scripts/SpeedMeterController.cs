@@ -19,30 +19,30 @@ public class SpeedMeterController : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.sw = System.Convert.ToInt32(Screen.width);
-		this.sh = System.Convert.ToInt32(Screen.height);
+		this.sw = Screen.width;
+		this.sh = Screen.height;
 	}
 
 	public virtual void Update()
 	{
-		this.currentSpeed = (float) (this.currentspeedP_obj.transform.position.x * 3.6f);
+		this.currentSpeed = this.currentspeedP_obj.transform.position.x * 3.6f;
 	}
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float) System.Convert.ToInt32(0), (float) System.Convert.ToInt32(0), (float) System.Convert.ToInt32(this.sw / 5), (float) System.Convert.ToInt32(this.sw / 10)), this.speedMeterDial);
-		float num = (float) (this.currentSpeed / 240);
-		float value;
+		GUI.DrawTexture(new Rect(0, 0, this.sw / 5, this.sw / 10), this.speedMeterDial);
+		float ratio = this.currentSpeed / 240;
+		float angle;
 		if (!(this.currentSpeed < 0))
 		{
-			value = Mathf.Lerp((float) System.Convert.ToInt32(0), (float) System.Convert.ToInt32(180), num);
+			angle = Mathf.Lerp(0, 180, ratio);
 		}
 		else
 		{
-			value = Mathf.Lerp((float) System.Convert.ToInt32(0), (float) System.Convert.ToInt32(180), -num);
+			angle = Mathf.Lerp(0, 180, -ratio);
 		}
-		GUIUtility.RotateAroundPivot(value, new Vector2((float) System.Convert.ToInt32(this.sw / 10), (float) System.Convert.ToInt32(this.sw / 10)));
-		GUI.DrawTexture(new Rect((float) System.Convert.ToInt32(0), (float) System.Convert.ToInt32(0), (float) System.Convert.ToInt32(this.sw / 5), (float) System.Convert.ToInt32(this.sw / 5)), this.speedMeterPointer);
+		GUIUtility.RotateAroundPivot(angle, new Vector2(this.sw / 10, this.sw / 10));
+		GUI.DrawTexture(new Rect(0, 0, this.sw / 5, this.sw / 5), this.speedMeterPointer);
 	}
 
 	public virtual void Main()
