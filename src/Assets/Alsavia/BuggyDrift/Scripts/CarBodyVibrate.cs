@@ -17,9 +17,8 @@ public class CarBodyVibrate : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float num = this.bodyPositionY + Mathf.Sin(Time.time * 30) * 0.005f;
 		Vector3 vector = base.transform.localPosition;
-		vector.y = num;
+		vector.y = this.bodyPositionY + Mathf.Sin(Time.time * 30) * 0.005f;
 		base.transform.localPosition = vector;
 	}
 

@@ -22,14 +22,14 @@ public class CarCollision : MonoBehaviour
 
 	public virtual void Update()
 	{
-		this.carSpeed = (float) ((SpeedMeterController) this.SpeedMeterControllerObj.GetComponent(typeof(SpeedMeterController))).currentSpeed;
+		this.carSpeed = ((SpeedMeterController) this.SpeedMeterControllerObj.GetComponent(typeof(SpeedMeterController))).currentSpeed;
 	}
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 		if (collision.gameObject.name == "gard" && !(this.carSpeed <= 40))
 		{
-			((GameController) this.GameControllerObj.GetComponent(typeof(GameController))).gardTouch = System.Convert.ToInt32(1);
+			((GameController) this.GameControllerObj.GetComponent(typeof(GameController))).gardTouch = 1;
 		}
 	}
 
@@ -37,7 +37,7 @@ public class CarCollision : MonoBehaviour
 	{
 		if (other.transform.name == "Coin")
 		{
-			((GameController) this.GameControllerObj.GetComponent(typeof(GameController))).totalCoin = (int) (((GameController) this.GameControllerObj.GetComponent(typeof(GameController))).totalCoin + System.Convert.ToInt32(1));
+			((GameController) this.GameControllerObj.GetComponent(typeof(GameController))).totalCoin = ((GameController) this.GameControllerObj.GetComponent(typeof(GameController))).totalCoin + 1;
 		}
 	}
 

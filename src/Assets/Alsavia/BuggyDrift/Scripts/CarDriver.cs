@@ -49,9 +49,8 @@ public class CarDriver : MonoBehaviour
 			base.transform.Rotate(0, this.hP_obj.transform.position.x * 60f * Time.deltaTime * Mathf.Sign(this.speed), 0);
 		}
 		base.transform.position = base.transform.position + base.transform.forward * (this.speed * Time.deltaTime);
-		float num = this.speed;
 		Vector3 vector = this.currentspeedP_obj.transform.position;
-		vector.x = num;
+		vector.x = this.speed;
 		this.currentspeedP_obj.transform.position = vector;
 	}
 
