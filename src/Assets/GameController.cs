@@ -309,8 +309,7 @@ public class GameController : MonoBehaviour
 				c_pKyori = 999;
 				poliKyori = carKyori - 999;
 			}
-			float v = (500 - c_pKyori) / 500;
-			SE_sirenObj.audio.volume = v;
+			SE_sirenObj.audio.volume = (500 - c_pKyori) / 500;
 			carKyori1000 = (int)(carKyori / 1000);
 			if (carKyori1000 != carKyori1000Z)
 			{
@@ -360,10 +359,10 @@ public class GameController : MonoBehaviour
 			SabCameraObj.transform.Rotate(0, 50 * Time.deltaTime, 0);
 			if (poliCarSetOn == 0)
 			{
-				Quaternion qT;
-				qT = default(Quaternion);
-				qT.eulerAngles = GpointDirection;
-				UnityEngine.Object.Instantiate(poliCarSetObj, NowLoadGpoint, qT);
+				Quaternion gpointRotation;
+				gpointRotation = default(Quaternion);
+				gpointRotation.eulerAngles = GpointDirection;
+				UnityEngine.Object.Instantiate(poliCarSetObj, NowLoadGpoint, gpointRotation);
 				poliCarSetOn = 1;
 			}
 			gameOverTimer += Time.deltaTime;
@@ -431,13 +430,11 @@ public class GameController : MonoBehaviour
 				}
 				GUI.DrawTexture(new Rect(sw * 4.25f / 5 + sw / 20 * (1 - v), 0, sw / 10 * v, sw / 10 * v), poliCarTx);
 			}
-			int lKyori = (int)c_pKyori;
-			GUI.Label(new Rect(sw * 4.05f / 5, sw / 10, 0, 0), RuntimeServices.op_Addition(string.Format("{0:D3}", lKyori), "m"), labelStyle1);
+			GUI.Label(new Rect(sw * 4.05f / 5, sw / 10, 0, 0), RuntimeServices.op_Addition(string.Format("{0:D3}", (int)c_pKyori), "m"), labelStyle1);
 		}
 		if (gameMode == 0 && !(startTimer >= 3))
 		{
-			int K = (int)(4 - startTimer);
-			GUI.Label(new Rect(sw / 2, sh / 2, 0, 0), RuntimeServices.op_Addition(string.Empty, K), labelStyle2);
+			GUI.Label(new Rect(sw / 2, sh / 2, 0, 0), RuntimeServices.op_Addition(string.Empty, (int)(4 - startTimer)), labelStyle2);
 		}
 		else if (gameMode == 1 && !(startTimer >= 1))
 		{
@@ -556,15 +553,15 @@ public class GameController : MonoBehaviour
 		{
 			newRecord = 1;
 		}
-		UnityScript.Lang.Array arr1;
-		arr1 = new UnityScript.Lang.Array();
-		arr1.push(record1, record2, record3, record4, record5, totalKyori);
-		arr1.Sort();
-		PlayerPrefs.SetInt("BuggyDrift_Best1", RuntimeServices.UnboxInt32(arr1[5]));
-		PlayerPrefs.SetInt("BuggyDrift_Best2", RuntimeServices.UnboxInt32(arr1[4]));
-		PlayerPrefs.SetInt("BuggyDrift_Best3", RuntimeServices.UnboxInt32(arr1[3]));
-		PlayerPrefs.SetInt("BuggyDrift_Best4", RuntimeServices.UnboxInt32(arr1[2]));
-		PlayerPrefs.SetInt("BuggyDrift_Best5", RuntimeServices.UnboxInt32(arr1[1]));
+		UnityScript.Lang.Array records;
+		records = new UnityScript.Lang.Array();
+		records.push(record1, record2, record3, record4, record5, totalKyori);
+		records.Sort();
+		PlayerPrefs.SetInt("BuggyDrift_Best1", RuntimeServices.UnboxInt32(records[5]));
+		PlayerPrefs.SetInt("BuggyDrift_Best2", RuntimeServices.UnboxInt32(records[4]));
+		PlayerPrefs.SetInt("BuggyDrift_Best3", RuntimeServices.UnboxInt32(records[3]));
+		PlayerPrefs.SetInt("BuggyDrift_Best4", RuntimeServices.UnboxInt32(records[2]));
+		PlayerPrefs.SetInt("BuggyDrift_Best5", RuntimeServices.UnboxInt32(records[1]));
 		int totalpcoin = PlayerPrefs.GetInt("BuggyDrift_coinNum");
 		totalpcoin += totalGetCoin;
 		PlayerPrefs.SetInt("BuggyDrift_coinNum", totalpcoin);
