@@ -6,11 +6,9 @@ public class coin : MonoBehaviour
     public GameObject SE_coinObj;
 	// Use this for initialization
 	public virtual void  Start (){
-	    float ran;
-	    ran = Random.Range(0.0f, 1.0f);
 	    Quaternion temp2;
 	    temp2 = transform.localRotation;
-	    temp2.y = ran;
+	    temp2.y = Random.Range(0.0f, 1.0f);
 	    transform.localRotation = temp2;
 	}
 	

@@ -10,12 +10,9 @@ public class kanban : MonoBehaviour
 	public virtual void  Start (){
 	    kanbanObj.transform.renderer.material = kanMatXs[Random.Range(0, kanMatXs.Length)];
 	    if(kanSceneNum == 0){
-	        float posi;
-	        posi = transform.localPosition.y;
-	        posi = posi - 3;
 	        Vector3 temp5;
 	        temp5 = transform.localPosition;
-	        temp5.y = posi;
+	        temp5.y = temp5.y - 3;
 	        transform.localPosition = temp5;
 	    }
 	}
