@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One short test a job of DESIGN.md, in its order.
+// One short test for each thing that the game does, from the menu to the game over.
 public class JobTests : Game
 {
     [Fact]
