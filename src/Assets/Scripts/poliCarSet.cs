@@ -39,17 +39,17 @@ public class poliCarSet : MonoBehaviour
 	public virtual void  Update (){
 	    if(poliCar1.transform.localPosition.z < 4){
 	    Vector3 temp = poliCar1.transform.localPosition;
-	    temp.z = poliCar1.transform.localPosition.z + (30 * Time.deltaTime);
+	    temp.z = temp.z + (30 * Time.deltaTime);
 	    poliCar1.transform.localPosition = temp;
 	    }
 	    if(poliCar2.transform.localPosition.z < 4){
 	    Vector3 temp2 = poliCar2.transform.localPosition;
-	    temp2.z = poliCar2.transform.localPosition.z + (30 * Time.deltaTime);
+	    temp2.z = temp2.z + (30 * Time.deltaTime);
 	    poliCar2.transform.localPosition = temp2;
 	    }
 	    if(poliCar3.transform.localPosition.z < -7.5f){
 	    Vector3 temp3 = poliCar3.transform.localPosition;
-	    temp3.z = poliCar3.transform.localPosition.z + (30 * Time.deltaTime);
+	    temp3.z = temp3.z + (30 * Time.deltaTime);
 	    poliCar3.transform.localPosition = temp3;
 	    }
 	    if(poliCar1.transform.localPosition.z > 3.8f){
